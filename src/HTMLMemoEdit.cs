@@ -529,7 +529,7 @@ public partial class HTMLMemoEdit : Form
     /// </summary>
     private void SelectionChanged(object sender, EventArgs e)
     {
-        var fstyle = (int)richTextBox1.SelectionFont.Style;
+        var fstyle = (int)(richTextBox1.SelectionFont?.Style ?? FontStyle.Regular);
         var nlevel = richTextBox1.SelectionIndent;
         var ul = richTextBox1.SelectionBullet;
 
