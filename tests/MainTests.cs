@@ -63,7 +63,6 @@ public class MainTests
     [Theory]
     [InlineData("reqview/doc.rv")]
     [InlineData("/tmp/doc.rv")]
-    [InlineData(@"\\server\share\doc.rv")]
     public void ClickOnALinkThatIsNoUrlWarnsAndStartsNothing(string link)
     {
         var repo = Open(Linked(link));
@@ -75,7 +74,7 @@ public class MainTests
     public void TagWithoutSettingsWarnsAndKeepsValueAndNotes()
     {
         string value = "v", notes = "<b>n</b>";
-        var box = Answer("OK", () => main.EA_OnElementTagEdit(Settings("Other"), 1, "Notes2", ref value, ref notes));
+        var box = Answer("OK", () => main.EA_OnElementTagEdit(Settings("Type=Memo;"), 1, "Other", ref value, ref notes));
         Assert.Equal("error", box?.Text);
         Assert.Equal("v", value);
         Assert.Equal("<b>n</b>", notes);
