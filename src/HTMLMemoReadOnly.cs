@@ -28,8 +28,17 @@ namespace ReqViewAddin
             this.Text = tagName;
 
             string customUserDataFolder = Path.Combine(Path.GetTempPath(), "ReqViewAddin");
-            var env = await CoreWebView2Environment.CreateAsync(userDataFolder: customUserDataFolder);
-            await webView21.EnsureCoreWebView2Async(env);
+            try
+            {
+                var env = await CoreWebView2Environment.CreateAsync(userDataFolder: customUserDataFolder);
+                await webView21.EnsureCoreWebView2Async(env);
+            }
+            catch (Exception e)
+            {
+                // The dialog was closed before its browser started, or the browser cannot start.
+                if (!IsDisposed) MessageBox.Show(e.Message, "error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             // Html must be prefixed with style element to influence look
             string style = $"<style>body {{font-family: \"{font.Name}\"; font-size: {font.Size * 4/3}px; overflow-x: hidden;  }}</style>\n";

@@ -1,6 +1,8 @@
 using EA;
 using ReqViewAddin;
+using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static Dialogs;
@@ -105,5 +107,31 @@ public class MainTests
         Assert.Equal("<b>bold</b>", notes);
         Assert.StartsWith("<style>body {font-family: \"", page);
         Assert.EndsWith("; font-size: 12px; overflow-x: hidden;  }</style>\n<b>bold</b>", page);
+    }
+
+    /// <summary>
+    /// Stands for the host's UI thread: records an exception that an async void method posts to it.
+    /// </summary>
+    private class UiThread : SynchronizationContext
+    {
+        public Exception Thrown;
+
+        public override void Post(SendOrPostCallback callback, object state)
+        {
+            Thrown = Record.Exception(() => callback(state));
+        }
+    }
+
+    [Fact]
+    public void ReadOnlyViewClosedBeforeItsBrowserStartsFailsQuietly()
+    {
+        var memo = new HTMLMemoReadOnly();
+        memo.Dispose();
+        var ui = new UiThread();
+        var host = SynchronizationContext.Current;
+        SynchronizationContext.SetSynchronizationContext(ui);
+        memo.SetHTML("Notes", "<b>bold</b>");
+        SynchronizationContext.SetSynchronizationContext(host);
+        Assert.Null(ui.Thrown);
     }
 }

@@ -25,6 +25,8 @@ namespace Microsoft.Web.WebView2.WinForms
 
         public Task EnsureCoreWebView2Async(CoreWebView2Environment environment)
         {
+            // The browser lives in this control's window: a disposed control has none.
+            if (IsDisposed) return Task.FromException(new System.ObjectDisposedException(nameof(WebView2)));
             CoreWebView2 ??= new CoreWebView2(this);
             return Task.CompletedTask;
         }
