@@ -91,7 +91,7 @@ namespace ReqViewAddin
                 tagValue = "<rv-memo>";
                 // tagValue is set before the dialog opens, so it changes even when the user
                 // cancels.
-                HTMLMemoEdit memo = new HTMLMemoEdit();
+                using HTMLMemoEdit memo = new HTMLMemoEdit();
                 memo.SetHTML(tagName, tagNotes);
                 if (memo.ShowDialog() == DialogResult.OK)
                 {
@@ -103,7 +103,7 @@ namespace ReqViewAddin
             {
                 // Use a flag in tagValue to specify that it is memo readonly 
                 tagValue = "<rv-memo-const>";
-                HTMLMemoReadOnly memo = new HTMLMemoReadOnly();
+                using HTMLMemoReadOnly memo = new HTMLMemoReadOnly();
                 // SetHTML returns before WebView2 is ready. The page appears after the dialog has
                 // opened.
                 memo.SetHTML(tagName, tagNotes);

@@ -91,6 +91,7 @@ public class MainTests
         var dialog = Answer(button, () => main.EA_OnElementTagEdit(Settings("Type=Memo;"), 1, "Notes", ref value, ref notes),
             form => All(form).OfType<RichTextBox>().Single().AppendText(", more"));
         Assert.IsType<HTMLMemoEdit>(dialog);
+        Assert.True(dialog.IsDisposed);
         Assert.Equal("<rv-memo>", value);
         Assert.Equal(expected, notes);
     }
@@ -102,6 +103,7 @@ public class MainTests
         var dialog = Answer("OK", () => main.EA_OnElementTagEdit(Settings("Type=Memo;Const"), 1, "Notes", ref value, ref notes),
             form => page = All(form).OfType<TextBox>().Single().Text);
         Assert.IsType<HTMLMemoReadOnly>(dialog);
+        Assert.True(dialog.IsDisposed);
         Assert.Equal("Notes", dialog.Text);
         Assert.Equal("<rv-memo-const>", value);
         Assert.Equal("<b>bold</b>", notes);
