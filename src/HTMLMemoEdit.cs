@@ -325,9 +325,9 @@ public partial class HTMLMemoEdit : Form
                 richTextBox1.Select(lineCharIndex, 0);
                 FixSelectedList(false);
             }
-            if (fixAdjacent && lineIndex + 1 < richTextBox1.Lines.Length)
+            if (fixAdjacent && richTextBox1.Text.IndexOf('\n', charIndex) >= 0)
             {
-                lineCharIndex = richTextBox1.GetFirstCharIndexFromLine(lineIndex + 1);
+                lineCharIndex = richTextBox1.Text.IndexOf('\n', charIndex) + 1;
                 richTextBox1.Select(lineCharIndex, 0);
                 FixSelectedList(false);
             }
@@ -362,10 +362,13 @@ public partial class HTMLMemoEdit : Form
         }
         var levels = new List<int>();
         var types = new List<AdvRichTextBulletType>();
-        for (var i = lineIndex; i < richTextBox1.Lines.Length; i++)
+        var item = lineIndex;
+        for (var i = lineIndex; i <= richTextBox1.GetLineFromCharIndex(richTextBox1.TextLength); i++)
         {
             var prevCount = levels.Count;
             lineCharIndex = richTextBox1.GetFirstCharIndexFromLine(i);
+            // A wrapped display line goes on with the item above it and is no item of its own.
+            if (lineCharIndex > 0 && richTextBox1.Text[lineCharIndex - 1] != '\n') continue;
             richTextBox1.Select(lineCharIndex, 0);
             // Depth is SelectionIndent / UL_INDENT, so an indent of 60 is depth 2. The code keeps
             // list indents at whole multiples of UL_INDENT.
@@ -375,7 +378,7 @@ public partial class HTMLMemoEdit : Form
             // line.
             if (curCount == 0)
             {
-                i--;
+                i = item;
                 lineCharIndex = richTextBox1.GetFirstCharIndexFromLine(i);
                 richTextBox1.Select(lineCharIndex, 0);
                 SetSelectionSpacing(i == lineIndex ? UL_SPACING : 0, UL_SPACING);
@@ -409,6 +412,7 @@ public partial class HTMLMemoEdit : Form
             // NewNumber with the computed start pins each paragraph's number explicitly, so the
             // control does not have to continue numbering on its own.
             SetSelectionNumbering(types.Last(), AdvRichTextBulletStyle.NewNumber | AdvRichTextBulletStyle.Period, levels.Last());
+            item = i;
         }
 
         richTextBox1.Select(index, length);
