@@ -438,8 +438,9 @@ public partial class HTMLMemoEdit : Form
         {
             if (richTextBox1.Text[i] == '\n')
             {
-                // A newline is not written itself. It only marks that the next character starts a
-                // new item or line.
+                // A newline marks that the next character starts a new item or line. When one is
+                // already pending, the empty line between them is written.
+                if (next) html += "<br>";
                 next = true;
                 continue;
             }

@@ -9,6 +9,7 @@ public class HTMLMemoEditTests
     [Theory]
     [InlineData("<b>bold</b> <u>under</u> <em>it</em><br>&lt;&amp;&gt; &quot;&apos;", "<b>bold</b> <u>under</u> <em>it</em><br>&lt;&amp;&gt; &quot;&apos;")]
     [InlineData("<i>it</i>", "<em>it</em>")]
+    [InlineData("a<br><br>b", "a<br><br>b")]
     [InlineData("a</b>b", "ab")]
     [InlineData("a&unknown;b", "ab")]
     [InlineData("a<b", "a")]
