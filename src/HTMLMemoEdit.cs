@@ -623,7 +623,7 @@ public partial class HTMLMemoEdit : Form
     private void richTextBox1_KeyPress(object sender, KeyPressEventArgs e)
     {
         // Lists are renumbered after every typed character.
-        FixSelectedList();
+        BeginInvoke(new Action(() => FixSelectedList()));
     }
 
     private void FormShown(object sender, EventArgs e)

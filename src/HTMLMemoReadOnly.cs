@@ -52,6 +52,7 @@ namespace ReqViewAddin
             {
                 components.Dispose();
             }
+            if (disposing) font.Dispose();
             base.Dispose(disposing);
         }
 
