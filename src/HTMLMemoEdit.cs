@@ -114,7 +114,7 @@ public partial class HTMLMemoEdit : Form
         this.Text = tagName;
         richTextBox1.Clear();
         var s = "";
-        var si = "";
+        var entity = "";
         // Stack of open tag names, innermost last.
         List<string> format = new();
         var state = State.Text;
@@ -133,7 +133,7 @@ public partial class HTMLMemoEdit : Form
                     else if (ch == '&')
                     {
                         state = State.Character;
-                        si = "&";
+                        entity = "&";
                     }
                     else
                     {
@@ -141,11 +141,11 @@ public partial class HTMLMemoEdit : Form
                     }
                     break;
                 case State.Character:
-                    si += ch;
+                    entity += ch;
                     if (ch == ';')
                     {
                         // Entities are collected up to ';'. An unknown entity adds nothing.
-                        s += CharFromCode(si);
+                        s += CharFromCode(entity);
                         state = State.Text;
                     }
                     break;
