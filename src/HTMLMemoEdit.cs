@@ -245,7 +245,7 @@ public partial class HTMLMemoEdit : Form
             // then reset to no indent and no bullet.
             if (format.IndexOf(str) < 0)
             {
-                richTextBox1.AppendText($"\n");
+                richTextBox1.AppendText("\n");
                 richTextBox1.SelectionIndent = 0;
                 richTextBox1.SelectionBullet = false;
                 FixSelectedList(true);
