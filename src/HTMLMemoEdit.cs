@@ -372,7 +372,7 @@ public partial class HTMLMemoEdit : Form
             richTextBox1.Select(lineCharIndex, 0);
             // Depth is SelectionIndent / UL_INDENT, so an indent of 60 is depth 2. The code keeps
             // list indents at whole multiples of UL_INDENT.
-            var curCount = (richTextBox1.SelectionIndent) / UL_INDENT;
+            var curCount = richTextBox1.SelectionIndent / UL_INDENT;
             // Stepping onto an unindented line means the previous line closed the list. That last
             // list line gets space after it, and space before too if it is also the first list
             // line.
@@ -477,7 +477,7 @@ public partial class HTMLMemoEdit : Form
             // take this character's bullet type.
             var curr = fmt.Count;
             var ul = richTextBox1.SelectionBullet;
-            var ncurr = (richTextBox1.SelectionIndent) / UL_INDENT;
+            var ncurr = richTextBox1.SelectionIndent / UL_INDENT;
             if (ncurr > curr)
             {
                 for (var j = curr; j < ncurr; j++)
@@ -667,7 +667,7 @@ public partial class HTMLMemoEdit : Form
         else if (keyData == Keys.Tab || keyData == (Keys.Shift | Keys.Tab))
         {
             var back = (keyData & Keys.Shift) != 0;
-            var ncurr = (richTextBox1.SelectionIndent) / UL_INDENT;
+            var ncurr = richTextBox1.SelectionIndent / UL_INDENT;
             // Tab only changes depth inside a list. Elsewhere it is still consumed and nothing
             // happens.
             if (ncurr > 0)
